@@ -293,7 +293,7 @@ namespace Sepecific6208
                 return false;
             }
 
-            output.UsedLocation = Common.OutputLocation.OutCh00Frac;
+            output.UsedLocation = Common.OutputLocation.Y4;
             DesiredY4 = output.DesiredOutput;
 
             return true;
@@ -312,7 +312,7 @@ namespace Sepecific6208
                 return false;
             }
 
-            output.UsedLocation = Common.OutputLocation.OutCh01Frac;
+            output.UsedLocation = Common.OutputLocation.Y5;
             DesiredY5 = output.DesiredOutput;
                 
             return true;
@@ -330,7 +330,7 @@ namespace Sepecific6208
                 return false;
             }
 
-            output.UsedLocation = Common.OutputLocation.OutCh10Frac;
+            output.UsedLocation = Common.OutputLocation.Y6;
             DesiredY6 = output.DesiredOutput;
 
             // Unlike Y4 and Y5, this reports success only if the solver's divide ended up
@@ -350,7 +350,7 @@ namespace Sepecific6208
                 return false;
             }
 
-            output.UsedLocation = Common.OutputLocation.OutCh11Frac;
+            output.UsedLocation = Common.OutputLocation.Y7;
             DesiredY7 = output.DesiredOutput;
             return FractionalDivide4 > 0;
         }
@@ -370,7 +370,7 @@ namespace Sepecific6208
 
             if (output.IsPPMFine(output2))
             {
-                output.UsedLocation = Common.OutputLocation.OutCh10;
+                output.UsedLocation = Common.OutputLocation.Y2;
                 isGood = true;
                 DesiredY23 = output.DesiredOutput;
                 IntegerDivide2 = possibleDivide;
@@ -394,7 +394,7 @@ namespace Sepecific6208
 
             if (output.IsPPMFine(output2))
             {
-                output.UsedLocation = Common.OutputLocation.OutCh00;
+                output.UsedLocation = Common.OutputLocation.Y0;
                 isGood = true;
                 DesiredY01 = output.DesiredOutput;
                 IntegerDivide1 = possibleDivide;
