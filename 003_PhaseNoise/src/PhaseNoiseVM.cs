@@ -318,12 +318,17 @@ namespace PhaseNoise
                 var list = new InterpolateList();
                 _CustomerSpec.Clear();
                 var maxX = parser.Data.Max(x => x.Key);
+                var minX = parser.Data.Min(x => x.Key);
                 foreach (var f in list.Frequencies)
                 {
                     var d = (double) f;
-                    // The list of frequencies is walked until the first one past the largest
-                    // imported frequency. This keeps the spec curve within the range of the file's
-                    // data instead of extending beyond it.
+                    // The list of frequencies is walked from the file's lowest frequency until the
+                    // first one past the largest imported frequency. This keeps the spec curve
+                    // within the range of the file's data instead of extending beyond it.
+                    if (d < minX)
+                    {
+                        continue;
+                    }
                     if (d > maxX)
                     {
                         break;
