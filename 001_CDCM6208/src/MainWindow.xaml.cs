@@ -32,5 +32,17 @@ namespace CDCM6208
 		    // the default action uses the value.
 		    DefaultButton.Focus();
 	    }
+
+		/// <summary>
+		/// Loads the first file dropped on the window.
+		/// </summary>
+		private void Window_Drop(object sender, DragEventArgs e)
+		{
+			var files = e.Data.GetData(DataFormats.FileDrop) as string[];
+			if (files != null)
+			{
+				((CDCM6208.ViewModel.TopLevelVM)DataContext).LoadfromDragNDrop(files[0]);
+			}
+		}
     }
 }

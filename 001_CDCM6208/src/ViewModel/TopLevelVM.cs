@@ -2006,7 +2006,7 @@ namespace CDCM6208.ViewModel
 
         public void OnOutputForWerner()
         {
-            _CommonIO.SaveFileWerner();
+            _CommonIO.SaveFileJalvono();
         }
 
         public void OnLoadSpecialOutput()
