@@ -66,13 +66,11 @@ namespace CDCM6208
 				StreamReader SR = File.OpenText(file);
 				while (!SR.EndOfStream)
 				{
-					// ReadToEnd empties the stream in one pass, so this count only ever ends at 1
-					// for an existing file.
-					previousText += SR.ReadToEnd();
+					// One pattern a line, so the count is the number of lines read.
+					previousText += SR.ReadLine() + "\n";
 
 					numberOfPreviousPatterns++;
 				}
-				previousText += "\n";
 				SR.Close();
 			}
 			// The count is padded to three digits, e.g. 1 becomes "001", to prefix the suggested
@@ -199,13 +197,14 @@ namespace CDCM6208
 			calc.FractionalSolver3.DesiredOutput = 0;
 			calc.FractionalSolver4.DesiredOutput = 0;
 
+			StreamReader SR = null;
 			try
 			{
 				// The file is listed as recent and marked opened before it is read, even if
 				// reading then fails.
 				HandleRegistry(fileName);
 				GlobalValues.Instance.OpenedFile = fileName;
-				StreamReader SR = File.OpenText(fileName);
+				SR = File.OpenText(fileName);
 				// Only the last three characters choose the format, case-insensitively; any other
 				// ending parses nothing but still calls refresh.
 				String penultimateString = fileName.Substring(fileName.Length - 3).ToLower();
@@ -223,6 +222,10 @@ namespace CDCM6208
 			catch (Exception ex)
 			{
 				Utilities.ShowMessage("Loading failed with Error: " + ex.Message);
+			}
+			finally
+			{
+				if (SR != null) SR.Close();
 			}
 		}
 		/// <summary>
@@ -317,12 +320,11 @@ namespace CDCM6208
 				counter++;
 				line = pinMode[counter];
 			}
-			// Scanning ends on "Inputs:" or at the array end; the end case skips the input and
-			// loop-filter fields.
-			while ((line != "Inputs:") && (counter != pinMode.Length))
+			// Scanning ends with counter on "Inputs:" or at the array end; the end case skips the
+			// input and loop-filter fields.
+			while ((line != "Inputs:") && (++counter != pinMode.Length))
 			{
 				line = pinMode[counter];
-				counter++;
 			}
 			if (counter != pinMode.Length)
 			{

@@ -140,12 +140,16 @@ namespace Common
             else if (int.TryParse(value, out IntegerValue))
             {
                 // Integers above the group's range are clamped to all ones; for a 3-bit group, 9
-                // becomes 7 ("111").
+                // becomes 7 ("111"). Negative integers are clamped to all zeros.
                 double MaxValue = (Math.Pow(2, _Size)) - 1;
                 if (IntegerValue > MaxValue)
                 {
                     value = MaxValue.ToString();
                     IntegerValue = int.Parse(value);
+                }
+                if (IntegerValue < 0)
+                {
+                    IntegerValue = 0;
                 }
                 BinaryValue = Convert.ToString((IntegerValue), 2).PadLeft(_Size, '0');
             }

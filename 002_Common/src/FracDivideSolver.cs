@@ -236,6 +236,13 @@ namespace Common
                 _Predivide = 0;
                 _IntDivide = (int)truncated;
                 _FracDivide = 0;
+                if (FractionalGroup != null)
+                {
+                    EnableBit.SetValue(false);
+                    IntegerGroup.SetValue((_IntDivide - 1).ToString());
+                    FractionalGroup.SetValue("0");
+                    PredivideGroup.SetValue("0");
+                }
                 return true;
             }
             return false;

@@ -252,7 +252,8 @@ namespace Common
             }
             set
             {
-                if (value == null)
+                // The "off" entry stands for the integer divide, which has no predivide to set.
+                if (value == null || value == "off")
                     return;
                 _SelectedPredivide = int.Parse(value);
                 // Throws if no stored choice has the chosen predivide, so the value must come from
@@ -516,6 +517,8 @@ namespace Common
             _Register = fractionalSettingsRegister;
             //at least something set
             int tmpPre = int.Parse(PredivideGroup.GUIValue) + 2;
+            if (tmpPre == 9)
+                tmpPre = 1;
             // A placeholder with key -1 gives SelectedPredivide an entry that matches the
             // predivide currently in the register.
             _PossibleChoices.Add(-1, tmpPre);

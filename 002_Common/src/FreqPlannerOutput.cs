@@ -138,10 +138,9 @@ namespace Common
             {
                 double freq = DesiredOutput * i;
                 int dividerMin =(int) Math.Ceiling(GlobalValues.Instance.VCOMin / freq);
-                // Each step advances j by DesiredOutput while the divider advances by one, so j
-                // does not stay equal to divider times freq. The loop bound therefore only
-                // approximately tracks the VCO limit.
-                for (double j = dividerMin * freq; j <= GlobalValues.Instance.VCOMax; j += DesiredOutput)
+                // Each step advances j by freq while the divider advances by one, so j stays equal
+                // to divider times freq and the loop ends at the VCO limit.
+                for (double j = dividerMin * freq; j <= GlobalValues.Instance.VCOMax; j += freq)
                 {
                     possible.Add(new KeyValuePair<int,int>(dividerMin, i));
                     dividerMin++;

@@ -65,7 +65,7 @@ namespace Common
             ReadTimer = new DispatcherTimer();
             ReadTimer.Interval = TimeSpan.FromSeconds(1);
             ReadTimer.Tick += this.TimerTicked;
-            ReadTimer.Start();
+            ReadTimer.IsEnabled = ContinuousRead;
 
             IsInTIMode = false;
         }
@@ -99,8 +99,14 @@ namespace Common
                     try
                     {
                         ZeusIris.Hera_OpenUsbDevice();
-                        ZeusIris.Hera_WritePort(0, 0, 0, 0);
-                        ZeusIris.Hera_CloseUsbDevice();
+                        try
+                        {
+                            ZeusIris.Hera_WritePort(0, 0, 0, 0);
+                        }
+                        finally
+                        {
+                            ZeusIris.Hera_CloseUsbDevice();
+                        }
                     }
                     catch { }
                 }

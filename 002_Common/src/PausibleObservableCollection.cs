@@ -30,10 +30,7 @@ namespace Common
         {
             if (IsBindingPaused)
             {
-                if (_notificationQueue.Count < 2)
-                {
-                    _notificationQueue.Enqueue(e);
-                }
+                _notificationQueue.Enqueue(e);
             }
             else
             {

@@ -172,8 +172,6 @@ namespace Common
 					int address = Int32.Parse(RegisterNumber);;
 					if (GlobalValues.Instance.CommunicationTypeSPI)
 					{
-						// On an exception the device is left open and the reading flag stays set,
-						// since the close calls are skipped.
 						ZeusIris.Hera_Read_SPI_DWORD(2, address, ref readBackData);
 					}
 					else
@@ -193,6 +191,9 @@ namespace Common
 				}
 				catch(Exception t)
 				{
+					// A failed read still closes the device and clears the reading flag.
+					ZeusIris.Hera_CloseUsbDevice();
+					GlobalValues.Instance.IsReading(false);
 					if (!IsInDesignMode)
 					{
 						Utilities.ShowMessage("Problem Reading the board:  " + t.Message);
@@ -270,6 +271,8 @@ namespace Common
 				}
 				catch (Exception t)
 				{
+					ZeusIris.Hera_CloseUsbDevice();
+					GlobalValues.Instance.IsWriting(false);
 					Utilities.ShowMessage("Problem Writing to the board:  " + t.Message);
 				}
 				

@@ -31,13 +31,14 @@ namespace PhaseNoise
 
             double[] result = new double[breaks.Count];
 
-            // fill results until they start getting interesting
+            // fill results until they start getting interesting: breaks below the first x hold
+            // the first y
             int first = 0;
-            while (breaks[first]<xArray[0])
+            while (first < breaks.Count && breaks[first]<xArray[0])
             {
+                result[first] = yArray[0];
                 first++;
             }
-            System.Array.Copy(yArray, result, first);
 
             // Both x and breaks must ascend, because m only moves forward. A break equal to a
             // sample lands on that sample's y.

@@ -295,7 +295,7 @@ namespace PhaseNoise
         {
             // Divider fractions carry the R2 noise voltage through the filter to the C3 node.
             Complex Vnoise_returnCurrent = ZR2_4Function / ((Complex)ZR2_3Function + ZR2_4Function);
-            Complex Vnoise_ratio_2and1 = ZR2_2Function / (ZR2_1Function + ZR2_2Function);
+            Complex Vnoise_ratio_2and1 = ZR2_5Function / (ZR2_1Function + ZR2_5Function);
             this.Vnoise_R2Function = (Complex)_PNC.Vnr2 * Vnoise_ratio_2and1 * Vnoise_returnCurrent;
         }
 
@@ -311,8 +311,9 @@ namespace PhaseNoise
 
         public void SolveVnoise_R3Function()
         {
-            // ZR2_3Function is R3, so this is the R3 noise divided across R3 and C3.
-            this.Vnoise_R3Function = (Complex)_PNC.Vnr3 * (ZR3_2Function / ((Complex)ZR2_3Function + ZR3_2Function));
+            // ZR3_1Function is R3 plus the source impedance behind it, so this is the R3 noise
+            // divided across that and C3.
+            this.Vnoise_R3Function = (Complex)_PNC.Vnr3 * (ZR3_2Function / (ZR3_1Function + ZR3_2Function));
         }
 
         public void SolveVnoise_ampFunction()

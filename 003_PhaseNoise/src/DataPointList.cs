@@ -101,6 +101,7 @@ namespace PhaseNoise
                     double hertz = 0.5 * (point.Hertz - obj.Hertz);
                     point.HtotInt = hertz * (point.JitterNumber + obj.JitterNumber);
                     point.SpecInt = (hertz * (point.SpecJitterNumber + obj.SpecJitterNumber));
+                    _Total += point.HtotInt;
                     obj = point;
                 }
             }

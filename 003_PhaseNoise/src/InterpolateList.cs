@@ -170,7 +170,7 @@ namespace PhaseNoise
         /// </summary>
         public double CustSpec(Dictionary<double, double> inputs, double frequency)
         {
-            inputs.OrderBy(x => x.Key);
+            inputs = inputs.OrderBy(x => x.Key).ToDictionary(x => x.Key, x => x.Value);
             // useSPLine is false, so values are joined by straight segments between neighbouring
             // points. This avoids the overshoot a cubic can produce between sparse user points.
             return Interpolate(TurnToLogList(inputs), Math.Log10(frequency), useSPLine: false);
@@ -461,11 +461,13 @@ namespace PhaseNoise
         /// </summary>
         /// <param name="newInput"></param>
         public void NewInputNoise(Dictionary<double, double> newInput) {
-            // The backup is cleared before copying because Add throws on a key that is already
-            // present.
-            _UnusedList.Clear();
-            foreach (KeyValuePair<double, double> kvp in _NDKXTAL) {
-                _UnusedList.Add(kvp.Key, kvp.Value);
+            // Only the first call backs up the crystal curve; a later call would back up the
+            // previous user curve instead.
+            if (_UnusedList.Count == 0)
+            {
+                foreach (KeyValuePair<double, double> kvp in _NDKXTAL) {
+                    _UnusedList.Add(kvp.Key, kvp.Value);
+                }
             }
 
             _NDKXTAL.Clear();

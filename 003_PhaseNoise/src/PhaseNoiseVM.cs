@@ -302,11 +302,17 @@ namespace PhaseNoise
             if (dialogResult == true)
             {
                 var readStream = File.OpenText(dialog.FileName);
-                while (!readStream.EndOfStream)
+                try
                 {
-                    parser.ParseLine(readStream.ReadLine());
+                    while (!readStream.EndOfStream)
+                    {
+                        parser.ParseLine(readStream.ReadLine());
+                    }
                 }
-                readStream.Close();
+                finally
+                {
+                    readStream.Close();
+                }
                 // Returns before clearing anything, so a file that yields no data leaves the
                 // previous spec curve in place.
                 if (parser.Data.Count == 0)
@@ -404,7 +410,7 @@ namespace PhaseNoise
                 _HTotM.Add(new KeyValuePair<double, double>(dataPoint.Hertz, hTotM));
                 _InputBufferNoise.Add(new KeyValuePair<double, double>(dataPoint.Hertz, inbuff));
             }
-            if (!GlobalValues.Instance.IsInTIMode)
+            if (GlobalValues.Instance.IsInTIMode)
             {
                 _HRes.IsBindingPaused = false;
                 _RDivNoise.IsBindingPaused = false;
@@ -444,11 +450,17 @@ namespace PhaseNoise
             if (dialogResult == true)
             {
                 var readStream = File.OpenText(dialog.FileName);
-                while (!readStream.EndOfStream)
+                try
                 {
-                    parser.ParseLine(readStream.ReadLine());
+                    while (!readStream.EndOfStream)
+                    {
+                        parser.ParseLine(readStream.ReadLine());
+                    }
                 }
-                readStream.Close();
+                finally
+                {
+                    readStream.Close();
+                }
                 if (parser.Data.Count == 0)
                 {
                     MessageBox.Show("Problems parsing the selected file");
@@ -532,9 +544,10 @@ namespace PhaseNoise
                         }
                     }
                     // Exponent characters are treated as part of a number only when the line
-                    // contains "E+". A line such as "1.5E+06,-100" therefore keeps its mantissa
-                    // and exponent together.
-                    if (line.Contains("E+") && (character == 'e' || character == 'E' || character == '+'))
+                    // holds a digit, an exponent letter of either case, an optional sign and a
+                    // digit. Lines such as "1.5E+06,-100" or "1.5e-06,-100" therefore keep their
+                    // mantissa and exponent together.
+                    if (Regex.IsMatch(line, @"[0-9][eE][+-]?[0-9]") && (character == 'e' || character == 'E' || character == '+'))
                     {
                         continue;
                     }

@@ -332,9 +332,8 @@ namespace Sepecific6208
         {
             get
             {
-                // int.Parse throws if the register text is null or not a number, unlike the
-                // MDivider getter.
-                return GetInputValue()/ (int.Parse(Registers.Register1.MDivider) + 1);
+                // The MDivider getter treats a null or non-numeric register text as 1.
+                return GetInputValue()/ MDivider;
             }
         }
         

@@ -149,11 +149,11 @@ namespace Sepecific6208
                 double lcm = lcms[x];
                 double check1 = lcm / outnum1;
                 double check2 = lcm / outnum2;
-                // Once one candidate divides evenly, compat stays true and no later entries are
-                // removed.
-                compat = compat || 
-                (check1 == Math.Floor(check1) && check2 == Math.Floor(check2));
-                if (!compat)
+                // Once one candidate divides evenly, compat stays true; every candidate that does
+                // not divide evenly is removed.
+                bool fits = check1 == Math.Floor(check1) && check2 == Math.Floor(check2);
+                compat = compat || fits;
+                if (!fits)
                 {
                     lcms.Remove(lcm);
                 }
@@ -371,7 +371,7 @@ namespace Sepecific6208
                         {
                             return lcms;
                         }
-                        if (newLcm > GlobalValues.Instance.VCOMin && newLcm < GlobalValues.Instance.VCOMax)
+                        if (newLcm >= GlobalValues.Instance.VCOMin && newLcm <= GlobalValues.Instance.VCOMax)
                         {
                             factor = factor / 2;
                             divideCheck++;

@@ -139,15 +139,15 @@ namespace Sepecific6208
             if (GalaSoft.MvvmLight.ViewModelBase.IsInDesignModeStatic)
                 return;
             
-            // Reading comes before the check because the check looks at cached bits of register 0,
-            // and those bits only change through this read.
-            ReadBits();
             // The device may have been power cycled since the unlock, so the hidden registers are
-            // unlocked again. The flag is set only by AddHiddenRegisters.
+            // unlocked again before they are read. The flag is set only by AddHiddenRegisters.
             if (_HiddenRegistersAdded)
             {
                 UnlockHiddenRegistersWrite();
             }
+            // Reading comes before the check because the check looks at cached bits of register 0,
+            // and those bits only change through this read.
+            ReadBits();
 
             // In register 0, bit 15 is defined as a default-0 bit and bit 0 as "must be set to 1".
             // A bus that reads back all ones (0xFFFF) fails on bit 15, and one that reads all
@@ -319,10 +319,10 @@ namespace Sepecific6208
             {
                 // The current entry needs at least 6 characters, otherwise Substring throws.
                 register.HexValue = hexes.Substring(2, 4);
-                // The last entry has no following space. It is still assigned, then the loop
+                // The last entry has no following entry. It is still assigned, then the loop
                 // stops. Registers past the end of the dump keep their values. Entries past the
                 // last register are ignored.
-                if (hexes.IndexOf(" ") == -1 || hexes.Length < 7)
+                if (hexes.IndexOf(" ") == -1 || hexes.Length <= 7)
                     break;
                 // Skips the 6 characters of the current entry plus one separator. This assumes a
                 // single separator character between entries.

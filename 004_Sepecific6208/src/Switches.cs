@@ -107,8 +107,7 @@ namespace Sepecific6208
         /// <summary>
         /// Places each output on a channel and returns true only when every output got one. The
         /// first pass takes exact integer divides only, the second accepts any in-tolerance result,
-        /// and the third clears the integer channels and tries again for the outputs still
-        /// unplaced.
+        /// and the third clears every channel and places all outputs again.
         /// </summary>
         public bool AddOutputs(List<Common.FreqPlannerOutput> outputs)
         {
@@ -123,8 +122,8 @@ namespace Sepecific6208
             }
 
             // A leftover output here means the integer channels were taken by earlier outputs.
-            // Clearing them, and every output's state, before the last pass lets the remaining
-            // outputs claim them.
+            // Clearing every channel, and every output's state, before the last pass lets the
+            // remaining outputs claim them.
             if (outputs.Any(x => x.UsedLocation == Common.OutputLocation.None))
             {
                 Reset();
@@ -218,6 +217,10 @@ namespace Sepecific6208
         {
             IntegerDivide1 = null;
             IntegerDivide2 = null;
+            Solver1 = new Common.FractionalDividerSolver();
+            Solver2 = new Common.FractionalDividerSolver();
+            Solver3 = new Common.FractionalDividerSolver();
+            Solver4 = new Common.FractionalDividerSolver();
         }
 
         private double SolveforPSAFrac(Common.FreqPlannerOutput output,

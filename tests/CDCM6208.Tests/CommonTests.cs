@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Common;
 using Common.ViewModel;
 using Xunit;
@@ -20,6 +21,10 @@ namespace CDCM6208.Tests
 
             Assert.True(solver.FractionalDividerOff);
             Assert.Equal(5, solver.TotalDivide);
+            Assert.Equal(150, solver.Output);
+
+            // The predivide list then offers only "off", and choosing it keeps the integer divide.
+            solver.SelectedPredivide = solver.Predivides.Single();
             Assert.Equal(150, solver.Output);
         }
 
@@ -127,6 +132,33 @@ namespace CDCM6208.Tests
             Assert.Equal(-100, Utilities.GetPPMError(100.01, 100), 6);
             Assert.Equal(0, Utilities.GetPPMError(0, 100));
             Assert.Equal(0, Utilities.GetPPMError(100, 0));
+        }
+
+        [Fact]
+        public void PotentialDividesKeepTheVCOInRange()
+        {
+            var output = new FreqPlannerOutput(100);
+            var divides = output.GetPotentialDivides();
+
+            Assert.NotEmpty(divides);
+            Assert.All(divides, x => Assert.InRange(100.0 * x.Key * x.Value, GlobalValues.Instance.VCOMin, GlobalValues.Instance.VCOMax));
+        }
+
+        [Fact]
+        public void PausedCollectionReplaysEveryChangeWhenResumed()
+        {
+            var collection = new PausibleObservableCollection<int>();
+            int changes = 0;
+            collection.CollectionChanged += (sender, args) => changes++;
+
+            collection.IsBindingPaused = true;
+            collection.Add(1);
+            collection.Add(2);
+            collection.Add(3);
+            Assert.Equal(0, changes);
+
+            collection.IsBindingPaused = false;
+            Assert.Equal(3, changes);
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Common;
 using Sepecific6208;
 using Xunit;
@@ -62,6 +64,30 @@ namespace CDCM6208.Tests
             var planner = Solve(false, 10, 1000000);
 
             Assert.False(planner.Solved);
+
+            // 3130 is the version 2 VCO maximum, and no divider set reaches it from 25 MHz.
+            var onTheLimit = Task.Run(() => Solve(false, 25, 3130));
+            Assert.True(onTheLimit.Wait(TimeSpan.FromSeconds(30)));
+            Assert.False(onTheLimit.Result.Solved);
+        }
+
+        [Fact]
+        public void LastPassPlacesEveryOutputOnAFreeChannel()
+        {
+            var plan = new FrequencyValues() { PriInput = 25, PSADivide = 6, PSBDivide = 4, InputDivide = 1, PLLFeedbackDivide = 20 };
+            var wanted = new List<FreqPlannerOutput>();
+            foreach (double output in new[] { 150, 297, 48, 75, 187.5 })
+            {
+                wanted.Add(new FreqPlannerOutput(output));
+            }
+
+            Assert.True(plan.AddOutputs(wanted));
+            var outputs = plan.Outputs();
+            Assert.Equal(wanted.Count, outputs.Count);
+            foreach (var output in wanted)
+            {
+                Assert.Contains(outputs, x => output.IsPPMFine(x));
+            }
         }
     }
 }

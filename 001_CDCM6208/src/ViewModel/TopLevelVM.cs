@@ -1572,15 +1572,15 @@ namespace CDCM6208.ViewModel
         }
 
         /// <summary>
-        /// A successful save returns true and is stored straight into HasUnsavedChanges. The close
-        /// handler relies on the return value to decide whether to cancel.
+        /// A successful save clears HasUnsavedChanges; a cancelled one leaves it as it was. The
+        /// close handler relies on the return value to decide whether to cancel.
         /// </summary>
         public bool SaveRegistersCommand()
         {
             bool retValue = _CommonIO.SaveRegistersCommand();
 
             CheckRecentlyOpenedFiles();
-            GlobalValues.Instance.HasUnsavedChanges = retValue;
+            if (retValue) GlobalValues.Instance.HasUnsavedChanges = false;
             return retValue;
         }
 
