@@ -172,7 +172,7 @@ namespace Common
 
             for (int i = 0; i < binaryValue.Length; i++)
             {
-                this[i].SetValue(((binaryValue[i] == '1') ? true : false));
+                this[i].SetValue(binaryValue[i] == '1');
             }
             WriteBits();
         }

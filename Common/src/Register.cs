@@ -169,7 +169,7 @@ namespace Common
 					int readBackData = 0;
 					// RegisterNumber must be a decimal integer string or this throws and ends in
 					// the message below.
-					int address = Int32.Parse(RegisterNumber);;
+					int address = Int32.Parse(RegisterNumber);
 					if (GlobalValues.Instance.CommunicationTypeSPI)
 					{
 						ZeusIris.Hera_Read_SPI_DWORD(2, address, ref readBackData);
@@ -207,8 +207,8 @@ namespace Common
         {
             // The index from settings is doubled and added to a base of 0xA8, so index 1 gives
             // 0xAA; a return of 1 is treated as failure.
-            var vanI2C_Setup = ZeusIris.Hera_SetI2CDeviceAddress(0xA8+(GlobalValues.Instance.I2CAddress*2), 0x82);
-            if (vanI2C_Setup == 1) throw new Exception("error Setting address for I2C");
+            var tSetupResult = ZeusIris.Hera_SetI2CDeviceAddress(0xA8+(GlobalValues.Instance.I2CAddress*2), 0x82);
+            if (tSetupResult == 1) throw new Exception("error Setting address for I2C");
         }
 
 
@@ -248,7 +248,7 @@ namespace Common
 			{
 				// Continuous reads are paused during the write and restored afterwards, also after
 				// a failure.
-				var tCore = GlobalValues.Instance.ContinuousRead;
+				var tContinuousRead = GlobalValues.Instance.ContinuousRead;
 				try
 				{
 					GlobalValues.Instance.ContinuousRead = false;
@@ -276,7 +276,7 @@ namespace Common
 					Utilities.ShowMessage("Problem Writing to the board:  " + t.Message);
 				}
 				
-				GlobalValues.Instance.ContinuousRead = tCore;
+				GlobalValues.Instance.ContinuousRead = tContinuousRead;
 			}
 
             VisualChange();
@@ -409,7 +409,6 @@ namespace Common
 		{
 			get
 			{
-				var tHexValue = HexValue;
 				var tValueHex = Convert.ToInt32(HexValue, 16);
 				_FromFile = Convert.ToString(tValueHex, 2);
 

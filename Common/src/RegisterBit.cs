@@ -40,7 +40,7 @@ namespace Common
 			set;
 		}
 
-        bool _AUE = true; 
+        bool _AllowUserEdit = true; 
 	    public bool AllowUserEdit 
 	    {
 	        get
@@ -51,11 +51,11 @@ namespace Common
 	            {
                     return GlobalValues.Instance.IsInTIMode;
 	            }
-	            return _AUE;
+	            return _AllowUserEdit;
 	        } 
 	        set
 	        {
-	            _AUE = value;
+	            _AllowUserEdit = value;
 	        }
 	    }
 

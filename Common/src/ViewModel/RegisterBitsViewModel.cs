@@ -15,13 +15,13 @@ namespace Common.ViewModel
     /// </summary>
     public class RegisterBitsViewModel : GalaSoft.MvvmLight.ViewModelBase
     {
-        private string _BitNumber;
+        private string _RegisterNumber;
 
         public string WindowTitle
         {
             get
             {
-                return "Register " + _BitNumber;
+                return "Register " + _RegisterNumber;
             }
         }
 
@@ -93,7 +93,7 @@ namespace Common.ViewModel
         public RegisterBitsViewModel(string number, List<IRegisterBitThing> registerBits, Action toRead, Action toWrite )
         {
             _RegisterBits = new ObservableCollection<IRegisterBitThing>();
-            _BitNumber = number;
+            _RegisterNumber = number;
             // Grab all the data
             foreach (IRegisterBitThing bit in registerBits)
             {
