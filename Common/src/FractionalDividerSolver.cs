@@ -29,7 +29,7 @@ namespace Common
         double _DesiredOutput;
         double _TestingSolution;
         double _InputMegahertz;
-        public int stupidOffset = 0;
+        public int NumberOfBitsOffset = 0;
         int _SelectedPredivide;
         string _BinaryValue;
         IFractionalSettingsRegister _Register;
@@ -51,7 +51,7 @@ namespace Common
                 string val = FractionalGroup.BinaryValue;
                 // Counts the positions up to and including the last '1', so trailing zeros are not
                 // counted, plus any manual offset.
-                int end = val.LastIndexOf('1') +1 + stupidOffset;
+                int end = val.LastIndexOf('1') +1 + NumberOfBitsOffset;
                 return end;
             }
         }
@@ -369,7 +369,7 @@ namespace Common
                     low = 800;
                 if (!(tmpDiv < 200 || tmpDiv > low))
                 {
-                    double preCalc = potentialDivide / (double)prelimit;
+                    double preCalc = potentialDivide / prelimit;
                     if (IsLegitimateFractionalValue(preCalc))
                     {
                         int tmp = (int)Math.Floor(preCalc);
@@ -378,7 +378,7 @@ namespace Common
                         // 2^-20. For example, 0.3 becomes 314573 / 1048576.
                         double smallest = 1 / (Math.Pow(2, FractionLength + 1));
                         double final = Math.Round(value / smallest) * smallest;
-                        final += (double)tmp;
+                        final += tmp;
 
                         double output = _InputMegahertz / prelimit / final;
                         double PPM = Math.Abs(Utilities.GetPPMError(_DesiredOutput, output));
@@ -419,16 +419,16 @@ namespace Common
                 for(int j = 0; j < 19; j++)
                 {
                     double tmp = v.Key;
-                    int preTrue = (int)Math.Floor(tmp);
-                    tmp -= preTrue;
+                    int integerPart = (int)Math.Floor(tmp);
+                    tmp -= integerPart;
                     var shorterFrac = Utilities.DecimalToBinary(tmp, j);
                     double cleanedFraction = Utilities.BinaryToDecimal(shorterFrac);
-                    double finalV = _InputMegahertz / v.Value / (preTrue + cleanedFraction);
+                    double finalV = _InputMegahertz / v.Value / (integerPart + cleanedFraction);
                     double ppmError = Math.Abs(Utilities.GetPPMError(_DesiredOutput, finalV));
                     if (AllowedPPM >= ppmError)
                     {
                         // Two choices that shorten to the same key would make Add throw.
-                        tmpDictionary.Add(cleanedFraction + preTrue, v.Value);
+                        tmpDictionary.Add(cleanedFraction + integerPart, v.Value);
                         break;
                     }
                 }
@@ -444,14 +444,14 @@ namespace Common
             // parts of 0.875 or more unless the integer part is even.
             if (fractionalDivide > 1.9375 && fractionalDivide < 2)
                 return false;
-            int preTrue = (int)Math.Floor(fractionalDivide);
-            if (preTrue == 0)
+            int integerPart = (int)Math.Floor(fractionalDivide);
+            if (integerPart == 0)
                 return false;
-            double justFrac = fractionalDivide - preTrue;
+            double justFrac = fractionalDivide - integerPart;
             if (justFrac < .875)
                 return true;
             else
-                if (Math.Abs(preTrue - 3) % 2 == 1)
+                if (Math.Abs(integerPart - 3) % 2 == 1)
                     return true;
             return false;            
         }
@@ -459,7 +459,7 @@ namespace Common
         private void SaveValues(double fractionalDivide, int preDivide)
         { 
             _SelectedPredivide = preDivide;
-            int preTrue = (int)Math.Floor(fractionalDivide);
+            int integerPart = (int)Math.Floor(fractionalDivide);
             if (_CanWrite)
             {
                 // Batch mode is held across the three groups so that they are updated together and
@@ -470,9 +470,9 @@ namespace Common
                 EnableBit.SetValue(true);
                 // The fractional register stores only the part after the binary point,
                 // FractionLength bits wide.
-                _BinaryValue = Utilities.DecimalToBinary(fractionalDivide - preTrue, FractionLength);
+                _BinaryValue = Utilities.DecimalToBinary(fractionalDivide - integerPart, FractionLength);
                 FractionalGroup.DirectlySetValue(_BinaryValue);
-                IntegerGroup.SetValue((preTrue - 1).ToString());
+                IntegerGroup.SetValue((integerPart - 1).ToString());
                 if (preDivide == 1)
                     PredivideGroup.SetValue(7.ToString());
                 else
@@ -483,7 +483,7 @@ namespace Common
             }
             else
             {
-                _BinaryValue = Utilities.DecimalToBinary(fractionalDivide - preTrue, FractionLength);
+                _BinaryValue = Utilities.DecimalToBinary(fractionalDivide - integerPart, FractionLength);
                 _TestingSolution = fractionalDivide * preDivide;
             }
         }

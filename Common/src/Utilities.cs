@@ -61,10 +61,10 @@ namespace Common
                 if (i == decimalPlaces)
                 {
 
-                    double newFirstGuy = Math.Abs(inputFractional - BinaryToDecimal(output + "0"));
-                    double newSecondGuy = Math.Abs(inputFractional - BinaryToDecimal(output + "1"));
+                    double errorWithZero = Math.Abs(inputFractional - BinaryToDecimal(output + "0"));
+                    double errorWithOne = Math.Abs(inputFractional - BinaryToDecimal(output + "1"));
 
-                    if (newSecondGuy < newFirstGuy)
+                    if (errorWithOne < errorWithZero)
                         currentBit = '1';
                 }
 
@@ -80,7 +80,7 @@ namespace Common
             int digits = binaryNumber.Count();
             int temp = Convert.ToInt32(binaryNumber, 2);
         
-            double answer = ((double)temp / (Math.Pow(2, digits)));
+            double answer = temp / Math.Pow(2, digits);
 
             return answer;
         }
@@ -240,16 +240,15 @@ namespace Common
             double leastLCM = double.MaxValue;
             foreach (double number in input.Where(x => x != integer1 && x != integer2))
             {
-                double cachedNumber = number;
-                    list.Remove(cachedNumber);
+                    list.Remove(number);
                     double LCMPart = lcm(list);
                     if (LCMPart < leastLCM)
                     {
                         leastLCM = LCMPart;
-                        output = cachedNumber;
+                        output = number;
                     }
 
-                    list.Add(cachedNumber);
+                    list.Add(number);
             }
 
             input.Remove(output);
@@ -300,7 +299,7 @@ namespace Common
             else
             {
                 decimal preDecNumerator = 0;
-                decimal preDenomirator = 1;
+                decimal preDenominator = 1;
                 decimal currentDecimal = decimalValue;
                 decimal currentNumerator;
                 bool loopEscape = false;
@@ -308,17 +307,17 @@ namespace Common
                 {
                     currentDecimal = 1 / (currentDecimal - Math.Truncate(currentDecimal));
 
-                    currentNumerator = preDenomirator;
-                    preDenomirator = preDenomirator * Math.Truncate(currentDecimal) + preDecNumerator;
+                    currentNumerator = preDenominator;
+                    preDenominator = preDenominator * Math.Truncate(currentDecimal) + preDecNumerator;
                     preDecNumerator = currentNumerator;
 
-                    numerator = (long)Math.Truncate(decimalValue * preDenomirator + (decimal)0.5);
+                    numerator = (long)Math.Truncate(decimalValue * preDenominator + (decimal)0.5);
 
 
-                    if (Math.Abs((double)(decimalValue - (numerator / preDenomirator))) < 0.0000001 || currentDecimal == Math.Floor(currentDecimal))
+                    if (Math.Abs((double)(decimalValue - (numerator / preDenominator))) < 0.0000001 || currentDecimal == Math.Floor(currentDecimal))
                     {
                         loopEscape = true;
-                        denominator = (long)preDenomirator;
+                        denominator = (long)preDenominator;
                     }
                 }
             }
