@@ -416,7 +416,7 @@ namespace Common
             {
                 // Tries fractions of 0 to 18 bits and keeps the first one that meets the limit, so
                 // the fewest bits win. Choices that need all 19 bits are dropped.
-                for(int j = 0; j < 19; j++)
+                for(int j = 0; j < FractionLength; j++)
                 {
                     double tmp = v.Key;
                     int integerPart = (int)Math.Floor(tmp);

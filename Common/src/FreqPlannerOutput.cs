@@ -83,7 +83,6 @@ namespace Common
             DesiredOutput = desiredOutput;
             AllowedPPM = 50;
             UsedLocation = OutputLocation.None;
-            Likability = 0;
         }
 
         /// <summary>
