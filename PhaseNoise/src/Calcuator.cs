@@ -46,8 +46,8 @@ namespace PhaseNoise
             for (int i = first; i < breaks.Count; i++)
             {
 
-                double breakit = breaks[i];
-                while (breakit>xArray[m])
+                double breakValue = breaks[i];
+                while (breakValue>xArray[m])
                 {
                     m++;
                     if (m>xCount)
@@ -63,13 +63,13 @@ namespace PhaseNoise
                
                 if (m <= xCount)
                 {
-                    double maxXm1 = xArray[m];
-                    double minXm1 = xArray[m - 1];
+                    double upperX = xArray[m];
+                    double lowerX = xArray[m - 1];
 
-                    if (!(m == xCount && breakit > maxXm1))
+                    if (!(m == xCount && breakValue > upperX))
                     {
-                        var totalX = maxXm1 - minXm1;
-                        var location = (breakit - minXm1) / totalX;
+                        var totalX = upperX - lowerX;
+                        var location = (breakValue - lowerX) / totalX;
                         newY = yArray[m - 1] + location * (yArray[m] - yArray[m - 1]);
                     }
                 }

@@ -12,7 +12,7 @@ namespace PhaseNoise
 
         #region Hertz
         private double _Hertz;
-        private Complex Number;
+        private Complex _JOmega;
 
         public double Hertz 
         { 
@@ -23,10 +23,10 @@ namespace PhaseNoise
             set
             {
                 _Hertz = value;
-                // Number is j*omega and is refreshed only here, so every Solve method must run
-                // after Hertz is set; a default DataPoint has Number zero and the divisions by it
+                // _JOmega is j*omega and is refreshed only here, so every Solve method must run
+                // after Hertz is set; a default DataPoint has _JOmega zero and the divisions by it
                 // give non-finite results.
-                Number = new Complex(0, Radians);
+                _JOmega = new Complex(0, Radians);
             }
         }
 
@@ -117,19 +117,19 @@ namespace PhaseNoise
         }
 
         /// <summary>
-        /// Loop filter transfer (1 + s*C2*R2) / (s*(A2*s^2 + A1*s + A0)) with s = Number; at Hertz
+        /// Loop filter transfer (1 + s*C2*R2) / (s*(A2*s^2 + A1*s + A0)) with s = _JOmega; at Hertz
         /// zero both b and the result are undefined.
         /// </summary>
         public void SolveHFunction()
         {
-            Complex b = Number * ((Complex)_PNC.A2 * Number * Number + (Complex)_PNC.A1 * Number + _PNC.A0);
-            Complex c = Number * (_PNC.C2 * _PNC.R2) + 1;
+            Complex b = _JOmega * ((Complex)_PNC.A2 * _JOmega * _JOmega + (Complex)_PNC.A1 * _JOmega + _PNC.A0);
+            Complex c = _JOmega * (_PNC.C2 * _PNC.R2) + 1;
             HFunction = c / b;
         }
 
         public void SolveVCOFunction()
         {
-            VCOFunction = _PNC.Ko / Number;
+            VCOFunction = _PNC.Ko / _JOmega;
         }
 
         public void SolveGfwdFunction()
@@ -233,7 +233,7 @@ namespace PhaseNoise
         {
             // Closed-loop gain from the charge pump to the output; GrevFunction is the feedback
             // divider, so the denominator equals 1 + TFunction.
-            GpfdcpFunction = (Complex)(_PNC.Prescaler * _PNC.PostDivider) * (_PNC.Ko / Number) * HFunction / (1 + GfwdFunction * GrevFunction);
+            GpfdcpFunction = (Complex)(_PNC.Prescaler * _PNC.PostDivider) * (_PNC.Ko / _JOmega) * HFunction / (1 + GfwdFunction * GrevFunction);
         }
 
         public void SolveScpmFunction()

@@ -15,7 +15,7 @@ namespace PhaseNoise
             PreviousJitter = new PausibleObservableCollection<KeyValuePair<double, double>>();
         }
 
-        public Double Temp { get { return 300; } }
+        public Double Temperature { get { return 300; } }
         public double Boltz { get { return 1.380e-023; } }
         public double ICP { get; set; }
         /// <summary>
@@ -143,14 +143,14 @@ namespace PhaseNoise
             {
                 // Thermal noise density sqrt(4kTR) in V/√Hz. For R3 = 1000 ohms at 300 K:
                 // sqrt(4*1.38e-23*300*1000) ≈ 4.07e-9.
-                return Math.Sqrt(Boltz * Temp * R3 *4);
+                return Math.Sqrt(Boltz * Temperature * R3 *4);
             }
         }
         public double Vnr2
         {
             get
             {
-                return Math.Sqrt(Boltz * Temp * R2 * 4 );
+                return Math.Sqrt(Boltz * Temperature * R2 * 4 );
             }
         }
     }

@@ -22,7 +22,7 @@ namespace PhaseNoise
     {
         #region Field member and default methods
 
-        private bool _USC = true; //By default in spec gen mode
+        private bool _UseStandardCrystal = true; //By default in spec gen mode
         private PausibleObservableCollection<KeyValuePair<double, Double>> _HTotM = new PausibleObservableCollection<KeyValuePair<double, Double>>();
         private PausibleObservableCollection<KeyValuePair<double, Double>> _InputBufferNoise = new PausibleObservableCollection<KeyValuePair<double, double>>();
         private PausibleObservableCollection<KeyValuePair<double, double>> _VCOmNoise = new PausibleObservableCollection<KeyValuePair<double, double>>();
@@ -68,7 +68,7 @@ namespace PhaseNoise
         {
             get
             {
-                return _USC;
+                return _UseStandardCrystal;
             }
             set
             {
@@ -77,9 +77,9 @@ namespace PhaseNoise
                 {
                     Recalculate();
                 }
-                _USC = value;
-                // CanImportReference is derived from _USC, so it must be refreshed whenever _USC
-                // changes.
+                _UseStandardCrystal = value;
+                // CanImportReference is derived from _UseStandardCrystal, so it must be refreshed
+                // whenever _UseStandardCrystal changes.
                 RaisePropertyChanged("CanImportReference");
             }
         }
@@ -92,7 +92,7 @@ namespace PhaseNoise
             }
         }
 
-        public int LegdendWidth
+        public int LegendWidth
         {
             get
             {
@@ -125,16 +125,16 @@ namespace PhaseNoise
         {
             get
             {
-                var probablyAWaste = from p in _DataPointList
+                var bandIntegrals = from p in _DataPointList
                                      where p.Hertz > IntegrationBWStart && p.Hertz < IntegrationBWStop
                                      select p.HtotInt;
-                var samp = probablyAWaste.Sum();
+                var sum = bandIntegrals.Sum();
                 // Integrates the summed HtotInt values as RMS phase in radians, divides by
                 // 2*pi*FOut to get seconds, and scales by 1e15 to get femtoseconds. For example, a
                 // sum of 1e-12 at FOut = 100 MHz gives sqrt(2e-12) / 6.283e8 * 1e15, about 2.25
                 // fs. Points lying exactly on either bandwidth edge are excluded because both
                 // comparisons are strict.
-                return (Math.Sqrt(2 * samp) / (2 * Math.PI * PhaseNoiseConstants.Instance.FOut) * Math.Pow(10, 15)).ToString("###.## " + "fs");
+                return (Math.Sqrt(2 * sum) / (2 * Math.PI * PhaseNoiseConstants.Instance.FOut) * Math.Pow(10, 15)).ToString("###.## " + "fs");
             }
         }
 
@@ -192,7 +192,7 @@ namespace PhaseNoise
         {
             get
             {
-                return !_USC;
+                return !_UseStandardCrystal;
             }
         }
         public PausibleObservableCollection<KeyValuePair<double, Double>> HTotM
@@ -325,9 +325,8 @@ namespace PhaseNoise
                 _CustomerSpec.Clear();
                 var maxX = parser.Data.Max(x => x.Key);
                 var minX = parser.Data.Min(x => x.Key);
-                foreach (var f in list.Frequencies)
+                foreach (var d in list.Frequencies)
                 {
-                    var d = (double) f;
                     // The list of frequencies is walked from the file's lowest frequency until the
                     // first one past the largest imported frequency. This keeps the spec curve
                     // within the range of the file's data instead of extending beyond it.
