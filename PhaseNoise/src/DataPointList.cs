@@ -48,9 +48,8 @@ namespace PhaseNoise
             // Clearing first keeps repeated calls from appending a second set of points.
             Clear();
 
-            foreach (double frequency in _Lists.Frequencies)
+            foreach (double currentFreq in _Lists.Frequencies)
             {
-                double currentFreq = (double)frequency;
                 // A limit of zero means no limit. Otherwise the loop stops at the first frequency
                 // above the limit, which assumes the frequencies ascend.
                 if (freq != 0)
@@ -83,14 +82,14 @@ namespace PhaseNoise
 
         public Double FigureJitter()
         {
-            Double _Total = 0;
+            double total = 0;
 
-            DataPoint obj = null;
+            DataPoint previous = null;
             foreach (DataPoint point in this)
             {
-                if (obj == null)
+                if (previous == null)
                 {
-                    obj = point;
+                    previous = point;
                 }
                 else
                 {
@@ -98,15 +97,15 @@ namespace PhaseNoise
                     // point, so the frequencies must ascend. Points at 100 and 200 Hz with jitter
                     // numbers 2 and 4 give 0.5*100*(2+4) = 300. The first point keeps its default
                     // integrals.
-                    double hertz = 0.5 * (point.Hertz - obj.Hertz);
-                    point.HtotInt = hertz * (point.JitterNumber + obj.JitterNumber);
-                    point.SpecInt = (hertz * (point.SpecJitterNumber + obj.SpecJitterNumber));
-                    _Total += point.HtotInt;
-                    obj = point;
+                    double halfStep = 0.5 * (point.Hertz - previous.Hertz);
+                    point.HtotInt = halfStep * (point.JitterNumber + previous.JitterNumber);
+                    point.SpecInt = (halfStep * (point.SpecJitterNumber + previous.SpecJitterNumber));
+                    total += point.HtotInt;
+                    previous = point;
                 }
             }
 
-            return _Total;
+            return total;
         }
 
         /// <summary>

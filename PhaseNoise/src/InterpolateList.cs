@@ -18,7 +18,7 @@ namespace PhaseNoise
         /// Backup of the crystal curve, filled by NewInputNoise and read back by UseCrystalNoise.
         /// While it is empty, UseCrystalNoise has nothing to restore.
         /// </summary>
-        private Dictionary<double, double> _UnusedList = new Dictionary<double, double>();
+        private Dictionary<double, double> _CrystalBackup = new Dictionary<double, double>();
 
         /// <summary>
         /// Reference crystal curve. NewInputNoise can replace its contents with a user curve, and
@@ -258,7 +258,7 @@ namespace PhaseNoise
             _RdivideNoise.Clear();
 
             // Clearing _NDKXTAL also drops any curve set by NewInputNoise. A curve saved in
-            // _UnusedList is not touched.
+            // _CrystalBackup is not touched.
             _NdivideNoise.Clear();
             _MdivideNoise.Clear();
             _OutputBufferNoise.Clear();
@@ -274,7 +274,7 @@ namespace PhaseNoise
             double log = Math.Log10(PhaseNoiseConstants.Instance.FOut / 1e6);
             // Straight-line lookup, then a fixed 0.5 dB subtracted. The lookup throws if FOut is
             // below 1.5 MHz or above 790 MHz.
-            double baseValue = Interpolate(TurnToLogList(divideData), log, false) + (-0.5);
+            double baseValue = Interpolate(TurnToLogList(divideData), log, false) - 0.5;
 
             // Buffer noise is the same at every offset, so the curve is flat at baseValue over 10
             // Hz to 1 GHz.
@@ -366,7 +366,7 @@ namespace PhaseNoise
                 // ms[i] is the width of the interval that ends at sample i, and ms[0] is unused. A
                 // repeated key gives a width of 0 and division by zero below.
                 double[] ms = new double[sampleCount];
-                for (int i = 1; i <= sampleCount - 1; i += 1)
+                for (int i = 1; i <= sampleCount - 1; i++)
                 {
                     ms[i] = knownSamples[i].Key - knownSamples[i - 1].Key;
                 }
@@ -379,7 +379,7 @@ namespace PhaseNoise
                     a = new double[sampleCount - 1];
                     c = new double[sampleCount - 1];
                     b = new double[sampleCount - 1];
-                    for (int i = 1; i <= sampleCount - 2; i += 1)
+                    for (int i = 1; i <= sampleCount - 2; i++)
                     {
                         // Row i of the tridiagonal system is a[i]*M[i-1] + c[i]*M[i] + b[i]*M[i+1]
                         // = l[i], where M are the second derivatives. With equal widths h, the
@@ -400,8 +400,8 @@ namespace PhaseNoise
                 // Finds r, the first sample at or above z, and lowerKey, the key just below z. An
                 // exact hit returns the stored value without any computation.
                 int r = 0;
-                var lowerKey = default(double);
-                for (int i = 0; i < knownSamples.Count; i += 1)
+                double lowerKey = 0;
+                for (int i = 0; i < knownSamples.Count; i++)
                 {
                     var item = knownSamples[i];
                     if (item.Key < z)
@@ -442,7 +442,7 @@ namespace PhaseNoise
             // Forward elimination. Each row's sub-diagonal term is removed using the row above. A
             // diag value of 0 here would divide by zero, and the strictly increasing keys required
             // by SpLine prevent that.
-            for (int i = 2; i <= n; i += 1)
+            for (int i = 2; i <= n; i++)
             {
                 sub[i] = sub[i] / diag[i - 1];
                 diag[i] = diag[i] - sub[i] * sup[i - 1];
@@ -450,7 +450,7 @@ namespace PhaseNoise
             }
             b[n] = b[n] / diag[n];
             // Back substitution from the last row up to row 1.
-            for (int i = n - 1; i >= 1; i += -1)
+            for (int i = n - 1; i >= 1; i--)
             {
                 b[i] = (b[i] - sup[i] * b[i + 1]) / diag[i];
             }
@@ -463,10 +463,10 @@ namespace PhaseNoise
         public void NewInputNoise(Dictionary<double, double> newInput) {
             // Only the first call backs up the crystal curve; a later call would back up the
             // previous user curve instead.
-            if (_UnusedList.Count == 0)
+            if (_CrystalBackup.Count == 0)
             {
                 foreach (KeyValuePair<double, double> kvp in _NDKXTAL) {
-                    _UnusedList.Add(kvp.Key, kvp.Value);
+                    _CrystalBackup.Add(kvp.Key, kvp.Value);
                 }
             }
 
@@ -483,25 +483,15 @@ namespace PhaseNoise
         /// </summary>
         public bool UseCrystalNoise() {
 
-            if (_UnusedList.Count == 0)
+            if (_CrystalBackup.Count == 0)
                 return false;
 
             _NDKXTAL.Clear();
 
-            Dictionary<double, double> temp = new Dictionary<double, double>();
-            foreach (KeyValuePair<double, double> kvp in _NDKXTAL) {
-                temp.Add(kvp.Key, kvp.Value);
-            }
-
-            foreach (KeyValuePair<double, double> kvp in _UnusedList) {
+            foreach (KeyValuePair<double, double> kvp in _CrystalBackup) {
                 _NDKXTAL.Add(kvp.Key, kvp.Value);
             }
 
-            // add back to templist
-            foreach (KeyValuePair<double, double> kvp in _NDKXTAL) {
-                temp.Add(kvp.Key, kvp.Value);
-            }
-            
             return true;
         }
 
