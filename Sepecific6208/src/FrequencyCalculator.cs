@@ -155,7 +155,7 @@ namespace Sepecific6208
                         return FormattedOutput(type, outputDivide, input);
                         } }
         public string Output7Hertz{ get {
-                double outputDivide = Registers.FractionalDivider4Solver.TotalDivide; ;
+                double outputDivide = Registers.FractionalDivider4Solver.TotalDivide;
                         double input = PSBOutput;
                         string type = Registers.Register18.OutputChannelType;
 

@@ -76,8 +76,7 @@ namespace Sepecific6208
                 list.ForEach(x=>lcmChoices.Add(x.DesiredOutput));
                 foreach (var lcm in lcms)
                 {
-                    var tempLCM = lcm;
-                    AddValues(tempLCM);
+                    AddValues(lcm);
                     if (Solved)
                     {
                         // Lower Likability is better; the first solved candidate is always kept.

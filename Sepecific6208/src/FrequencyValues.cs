@@ -256,7 +256,7 @@ namespace Sepecific6208
             // The solver produces its Output from these four settings, so all of them must be set
             // before Output is read below.
             solver.EightBits = output.EightBits;
-            solver.AllowedPPM = (double)output.AllowedPPM;
+            solver.AllowedPPM = output.AllowedPPM;
             solver.InputMegahertz = correctLoopOutput;
             solver.DesiredOutput = output.DesiredOutput;
 
@@ -490,8 +490,8 @@ namespace Sepecific6208
         /// </summary>
         private static int CompareFreqPlannerOutputs(Common.FreqPlannerOutput x, Common.FreqPlannerOutput y)
         {
-            double intX = x.DesiredOutput;
-            double intY = y.DesiredOutput;
+            double valueX = x.DesiredOutput;
+            double valueY = y.DesiredOutput;
 
             if (x == null)
             {
@@ -508,18 +508,18 @@ namespace Sepecific6208
                 return 1;
             }
 
-            if (intY == 0)
-            { intY = 3000.0; }
+            if (valueY == 0)
+            { valueY = 3000.0; }
 
-            if (intX == 0)
-            { intX = 3000.0; }
+            if (valueX == 0)
+            { valueX = 3000.0; }
 
             if (x.IntegerOutput)
-            { intX = 0 - intX; }
+            { valueX = 0 - valueX; }
             if (y.IntegerOutput)
-            { intY = 0 - intY; }
+            { valueY = 0 - valueY; }
 
-            return intX.CompareTo(intY);
+            return valueX.CompareTo(valueY);
         }
 
         public void Reset()
