@@ -92,10 +92,10 @@ namespace Sepecific6208
 
             // Each solver is given the integer divide group, the 20-bit fractional divide group
             // and the settings register of one output: channel 4 here, then channels 5, 6 and 7.
-            FractionalDivider1Solver = new FractionalDividerSolver(Register10.IntegerDivide, Register11.FrationalDivide1, Register9);
-            FractionalDivider2Solver = new FractionalDividerSolver(Register13.IntegerDivide, Register14.FrationalDivide2, Register12);
-            FractionalDivider3Solver = new FractionalDividerSolver(Register16.IntegerDivide, Register17.FrationalDivide3, Register15);
-            FractionalDivider4Solver = new FractionalDividerSolver(Register19.IntegerDivide, Register20.FrationalDivide4, Register18);
+            FractionalDivider1Solver = new FractionalDividerSolver(Register10.IntegerDivide, Register11.FractionalDivide1, Register9);
+            FractionalDivider2Solver = new FractionalDividerSolver(Register13.IntegerDivide, Register14.FractionalDivide2, Register12);
+            FractionalDivider3Solver = new FractionalDividerSolver(Register16.IntegerDivide, Register17.FractionalDivide3, Register15);
+            FractionalDivider4Solver = new FractionalDividerSolver(Register19.IntegerDivide, Register20.FractionalDivide4, Register18);
 
             // Reflection collects every public field whose value is a Common.Register. Solver and
             // Action fields are skipped by the type test. List order follows what GetFields
@@ -2448,18 +2448,18 @@ namespace Sepecific6208
             /// 8-bit group covering bits 7..0.
             /// </summary>
             private readonly BitGroup PllFeedbackDividerGroup2 = new BitGroup(8, 7);
-            public Register2Class(Register1Class partial)
+            public Register2Class(Register1Class register)
                 : base(2)
             {
                 const string description1 = "PLL Feedback 10-b Divider Selection, Bits 7:0\n(Divider value is register value +1)\n";
                 const string description = "PLL Feedback 8-b Divider Selection\n(Divider value is register value +1)\n";
                 // Register 1 is linked to the group so that writing the group also reaches the two
                 // bits that live in register 1.
-                PllFeedbackDividerGroup1.Registers.Add(partial);
+                PllFeedbackDividerGroup1.Registers.Add(register);
                 // Register 1's bits are added first because they are the top bits, 9 and 8, of
                 // FBDIV1.
-                PllFeedbackDividerGroup1.Add(partial.Registers.First(x => x.BitNumber == 1) as RegisterBit);
-                PllFeedbackDividerGroup1.Add(partial.Registers.First(x => x.BitNumber == 0) as RegisterBit);
+                PllFeedbackDividerGroup1.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
+                PllFeedbackDividerGroup1.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
                 PllFeedbackDividerGroup1.Add(new RegisterBit
                 {
                     BitNumber = 15,
@@ -2598,15 +2598,14 @@ namespace Sepecific6208
                         // BatchWrite brackets both group writes so they are applied as one update.
                         BatchWrite = true;
                         PllFeedbackDividerGroup2.SetValue((value - 1).ToString());
-                        PllFeedbackDividerGroup1.SetValue((0).ToString());
+                        PllFeedbackDividerGroup1.SetValue("0");
                         BatchWrite = false;
                         return;
                     }
 
-                    var desiredOutputMHz = value;
                     // For larger values a divisor is taken from the helper, given the current
                     // prescaler A output. -1 means no usable factor was found.
-                    var clkFBDIV0 = Utilities.PossibleFeedbackDivide(desiredOutputMHz, GlobalValues.Instance.FrequencyCalculator.PSAOutput);
+                    var clkFBDIV0 = Utilities.PossibleFeedbackDivide(value, GlobalValues.Instance.FrequencyCalculator.PSAOutput);
                     if (clkFBDIV0 == -1)
                     {
                         // Nothing is changed when no factor is found. A message is shown instead.
@@ -2615,7 +2614,7 @@ namespace Sepecific6208
                     }
                     // The rest of N goes to FBDIV1. For example, 1000 with a divisor of 250 gives
                     // FBDIV1 = 4, stored as 3.
-                    var clkFBDIV1 = desiredOutputMHz / clkFBDIV0;
+                    var clkFBDIV1 = value / clkFBDIV0;
                     BatchWrite = true;
                     PllFeedbackDividerGroup1.SetValue((clkFBDIV1 - 1).ToString());
                     PllFeedbackDividerGroup2.SetValue((clkFBDIV0 - 1).ToString());
@@ -3614,132 +3613,132 @@ namespace Sepecific6208
             /// 20-bit group. Its four top bits come from register 10, and its lower sixteen bits
             /// are this register's bits 15..0.
             /// </summary>
-            public readonly BitGroup FrationalDivide1 = new BitGroup(20, 15);
+            public readonly BitGroup FractionalDivide1 = new BitGroup(20, 15);
             public Register11Class(Register10Class register)
                 : base(11)
             {
                 // Register 10 is linked so that writes to the group reach bits 19..16.
-                FrationalDivide1.Registers.Add(register);
+                FractionalDivide1.Registers.Add(register);
                 // Register 10's bits are added first, from 3 down to 0, because they are group
                 // bits 19..16.
-                FrationalDivide1.Add(register.Registers.First(x => x.BitNumber == 3) as RegisterBit);
-                FrationalDivide1.Add(register.Registers.First(x => x.BitNumber == 2) as RegisterBit);
-                FrationalDivide1.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
-                FrationalDivide1.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
+                FractionalDivide1.Add(register.Registers.First(x => x.BitNumber == 3) as RegisterBit);
+                FractionalDivide1.Add(register.Registers.First(x => x.BitNumber == 2) as RegisterBit);
+                FractionalDivide1.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
+                FractionalDivide1.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
                 const string description = "Output channel 4 20-b fractional divider setting, bits 15-0";
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 15, 
                     BitName = "FRACDIV4[15]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 14,
                     BitName = "FRACDIV4[14]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 13,
                     BitName = "FRACDIV4[13]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 12,
                     BitName = "FRACDIV4[12]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 11,
                     BitName = "FRACDIV4[11]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 10,
                     BitName = "FRACDIV4[10]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 9,
                     BitName = "FRACDIV4[9]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 8,
                     BitName = "FRACDIV4[8]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 7,
                     BitName = "FRACDIV4[7]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 6,
                     BitName = "FRACDIV4[6]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 5,
                     BitName = "FRACDIV4[5]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 4,
                     BitName = "FRACDIV4[4]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 3,
                     BitName = "FRACDIV4[3]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 2,
                     BitName = "FRACDIV4[2]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 1,
                     BitName = "FRACDIV4[1]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide1.Add(new RegisterBit
+                FractionalDivide1.Add(new RegisterBit
                 {
                     BitNumber = 0,
                     BitName = "FRACDIV4[0]",
                     Description = description,
                     DefaultValue = false
                 });
-                AddBitGroup(FrationalDivide1);
+                AddBitGroup(FractionalDivide1);
             }
 
         }
@@ -3857,129 +3856,129 @@ namespace Sepecific6208
         /// </summary>
         public class Register14Class : Common.Register
         {
-            public readonly BitGroup FrationalDivide2 = new BitGroup(20, 15);
+            public readonly BitGroup FractionalDivide2 = new BitGroup(20, 15);
             public Register14Class(Register13Class register)
                 : base(14)
             {
-                FrationalDivide2.Registers.Add(register);
-                FrationalDivide2.Add(register.Registers.First(x => x.BitNumber == 3) as RegisterBit);
-                FrationalDivide2.Add(register.Registers.First(x => x.BitNumber == 2) as RegisterBit);
-                FrationalDivide2.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
-                FrationalDivide2.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
+                FractionalDivide2.Registers.Add(register);
+                FractionalDivide2.Add(register.Registers.First(x => x.BitNumber == 3) as RegisterBit);
+                FractionalDivide2.Add(register.Registers.First(x => x.BitNumber == 2) as RegisterBit);
+                FractionalDivide2.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
+                FractionalDivide2.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
                 const string description = "Output channel 5 20-b fractional divider setting, bits 15-0";
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 15, 
                     BitName = "FRACDIV5[15]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 14,
                     BitName = "FRACDIV5[14]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 13,
                     BitName = "FRACDIV5[13]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 12,
                     BitName = "FRACDIV5[12]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 11,
                     BitName = "FRACDIV5[11]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 10,
                     BitName = "FRACDIV5[10]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 9,
                     BitName = "FRACDIV5[9]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 8,
                     BitName = "FRACDIV5[8]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 7,
                     BitName = "FRACDIV5[7]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 6,
                     BitName = "FRACDIV5[6]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 5,
                     BitName = "FRACDIV5[5]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 4,
                     BitName = "FRACDIV5[4]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 3,
                     BitName = "FRACDIV5[3]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 2,
                     BitName = "FRACDIV5[2]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 1,
                     BitName = "FRACDIV5[1]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide2.Add(new RegisterBit
+                FractionalDivide2.Add(new RegisterBit
                 {
                     BitNumber = 0,
                     BitName = "FRACDIV5[0]",
                     Description = description,
                     DefaultValue = false
                 });
-                AddBitGroup(FrationalDivide2);
+                AddBitGroup(FractionalDivide2);
             }
 
         }
@@ -4097,131 +4096,131 @@ namespace Sepecific6208
         /// </summary>
         public class Register17Class : Common.Register
         {
-            public readonly BitGroup FrationalDivide3 = new BitGroup(20, 15);
+            public readonly BitGroup FractionalDivide3 = new BitGroup(20, 15);
             public Register17Class(Register16Class register)
                 : base(17)
             {
-                FrationalDivide3.Registers.Add(register);
+                FractionalDivide3.Registers.Add(register);
                 const string description = "Output channel 6 20-b fractional divider setting, bits 15-0";
                 // GetBit picks the same register 16 bits 3..0 that the other fractional registers
                 // find by BitNumber.
-                FrationalDivide3.Add(register.GetBit(3));
-                FrationalDivide3.Add(register.GetBit(2));
-                FrationalDivide3.Add(register.GetBit(1));
-                FrationalDivide3.Add(register.GetBit(0));
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(register.GetBit(3));
+                FractionalDivide3.Add(register.GetBit(2));
+                FractionalDivide3.Add(register.GetBit(1));
+                FractionalDivide3.Add(register.GetBit(0));
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 15, 
                     BitName = "FRACDIV6[15]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 14,
                     BitName = "FRACDIV6[14]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 13,
                     BitName = "FRACDIV6[13]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 12,
                     BitName = "FRACDIV6[12]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 11,
                     BitName = "FRACDIV6[11]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 10,
                     BitName = "FRACDIV6[10]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 9,
                     BitName = "FRACDIV6[9]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 8,
                     BitName = "FRACDIV6[8]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 7,
                     BitName = "FRACDIV6[7]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 6,
                     BitName = "FRACDIV6[6]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 5,
                     BitName = "FRACDIV6[5]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 4,
                     BitName = "FRACDIV6[4]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 3,
                     BitName = "FRACDIV6[3]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 2,
                     BitName = "FRACDIV6[2]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 1,
                     BitName = "FRACDIV6[1]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide3.Add(new RegisterBit
+                FractionalDivide3.Add(new RegisterBit
                 {
                     BitNumber = 0,
                     BitName = "FRACDIV6[0]",
                     Description = description,
                     DefaultValue = false
                 });
-                AddBitGroup(FrationalDivide3);
+                AddBitGroup(FractionalDivide3);
             }
 
         }
@@ -4339,128 +4338,128 @@ namespace Sepecific6208
         /// </summary>
         public class Register20Class : Common.Register
         {
-            public readonly BitGroup FrationalDivide4 = new BitGroup(20, 15);
+            public readonly BitGroup FractionalDivide4 = new BitGroup(20, 15);
             public Register20Class(Register19Class register) : base(20)
             {
-                FrationalDivide4.Registers.Add(register);
-                FrationalDivide4.Add(register.Registers.First(x => x.BitNumber == 3) as RegisterBit);
-                FrationalDivide4.Add(register.Registers.First(x => x.BitNumber == 2) as RegisterBit);
-                FrationalDivide4.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
-                FrationalDivide4.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
+                FractionalDivide4.Registers.Add(register);
+                FractionalDivide4.Add(register.Registers.First(x => x.BitNumber == 3) as RegisterBit);
+                FractionalDivide4.Add(register.Registers.First(x => x.BitNumber == 2) as RegisterBit);
+                FractionalDivide4.Add(register.Registers.First(x => x.BitNumber == 1) as RegisterBit);
+                FractionalDivide4.Add(register.Registers.First(x => x.BitNumber == 0) as RegisterBit);
                 const string description = "Output channel 7 20-b fractional divider setting, bits 15-0";
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 15, 
                     BitName = "FRACDIV7[15]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 14, 
                     BitName = "FRACDIV7[14]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 13, 
                     BitName = "FRACDIV7[13]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 12, 
                     BitName = "FRACDIV7[12]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 11, 
                     BitName = "FRACDIV7[11]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 10, 
                     BitName = "FRACDIV7[10]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 9, 
                     BitName = "FRACDIV7[9]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 8, 
                     BitName = "FRACDIV7[8]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 7, 
                     BitName = "FRACDIV7[7]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 6, 
                     BitName = "FRACDIV7[6]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 5, 
                     BitName = "FRACDIV7[5]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 4, 
                     BitName = "FRACDIV7[4]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 3, 
                     BitName = "FRACDIV7[3]",
                     Description = description,
                     DefaultValue = true
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 2, 
                     BitName = "FRACDIV7[2]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 1, 
                     BitName = "FRACDIV7[1]",
                     Description = description,
                     DefaultValue = false
                 });
-                FrationalDivide4.Add(new RegisterBit
+                FractionalDivide4.Add(new RegisterBit
                 {
                     BitNumber = 0, 
                     BitName = "FRACDIV7[0]",
                     Description = description,
                     DefaultValue = true
                 });
-                AddBitGroup(FrationalDivide4);
+                AddBitGroup(FractionalDivide4);
             }
         }
 
