@@ -207,12 +207,12 @@ namespace CDCM6208
 				SR = File.OpenText(fileName);
 				// Only the last three characters choose the format, case-insensitively; any other
 				// ending parses nothing but still calls refresh.
-				String penultimateString = fileName.Substring(fileName.Length - 3).ToLower();
-				if (penultimateString == "ini")
+				String extension = fileName.Substring(fileName.Length - 3).ToLower();
+				if (extension == "ini")
 				{
 					ReadIniFile(SR);
 				}
-				else if (penultimateString == "pat")
+				else if (extension == "pat")
 				{
 					ReadPatFile(SR.ReadLine());
 					SR.Close();
@@ -249,7 +249,7 @@ namespace CDCM6208
 				{
 					if (counter / 2 >= Registers.Instance.Count)
 						return;
-					((List<Register>)Registers.Instance)[counter / 2].SetValuesFromFile(finalString);
+					Registers.Instance[counter / 2].SetValuesFromFile(finalString);
 					finalString = "";
 				}
 				counter++;
@@ -266,15 +266,11 @@ namespace CDCM6208
 				GlobalValues.Instance.OpenedFile = fileName;
 				StreamWriter SW = File.CreateText(fileName);
 
-				int counter = 0;
-
-
 				foreach (Register r in Registers.Instance)
 				{
 					// The word "Register" and the text after ": " are what the readers expect
 					// back.
 					SW.WriteLine("Register " + r.RegisterNumber + ": " + r.SaveValue);
-					counter++;
 				}
 				SW.WriteLine("Inputs:");
 				SW.WriteLine("Primary Input Frequency: " + _VM.Calculator.PriInput);
@@ -315,7 +311,7 @@ namespace CDCM6208
 					break;
 				}
 				var finalLine = line.Substring(line.IndexOf(':') + 2);
-				((List<Register>)Registers.Instance)[counter].SetValuesFromFile(finalLine);
+				Registers.Instance[counter].SetValuesFromFile(finalLine);
 
 				counter++;
 				line = pinMode[counter];
@@ -364,7 +360,7 @@ namespace CDCM6208
 					break;
 				}
 				var finalLine = line.Substring(line.IndexOf(':') + 2);
-				((List<Register>)Registers.Instance)[counter].SetValuesFromFile(finalLine);
+				Registers.Instance[counter].SetValuesFromFile(finalLine);
 
 				line = SR.ReadLine();
 				counter++;
