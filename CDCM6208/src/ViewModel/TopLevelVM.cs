@@ -119,7 +119,7 @@ namespace CDCM6208.ViewModel
             LoadSpecialOutput = new RelayCommand(OnLoadSpecialOutput);
             AddHiddenRegisters = new RelayCommand(AddHiddenRegistersCommand);
             SaveRegisterChanges = new RelayCommand(OnSaveChanges);
-            DoSomethingElseCommand = new RelayCommand(DoSomethingElse);
+            ConnectWithoutCheckCommand = new RelayCommand(ConnectWithoutCheck);
             LoopFilter = new RelayCommand(StartLoopFilter);
             V1Load00 = new RelayCommand(V1Load00Command);
             V1Load01 = new RelayCommand(V1Load01Command);
@@ -229,7 +229,7 @@ namespace CDCM6208.ViewModel
 
         public RelayCommand GotFocusCommand { get; set; }
 
-        public RelayCommand DoSomethingElseCommand { get; set; }
+        public RelayCommand ConnectWithoutCheckCommand { get; set; }
 
         public RelayCommand PlanFrequencies { get; set; }
 
@@ -573,7 +573,7 @@ namespace CDCM6208.ViewModel
             {
                 // The M divide is also copied to the phase-noise constants so the noise plot
                 // follows the divider.
-                PhaseNoiseConstants.Instance.MDivide = (double)value;
+                PhaseNoiseConstants.Instance.MDivide = value;
                 Registers.Instance.Register6.OutputIntegerDivideValue = value;
                 UserInput();
             }
@@ -791,42 +791,42 @@ namespace CDCM6208.ViewModel
 
         public string OutputType4 
         {
-            // Outputs 4 to 7 belong to fractional-divider registers 9, 12, 15 and 18, cast to
-            // FractionalSettingsRegister to reach the channel type.
-            get { return ((FractionalSettingsRegister)Registers.Instance.Register9).OutputChannelType; }
+            // Outputs 4 to 7 belong to fractional-divider registers 9, 12, 15 and 18, which take
+            // the channel type from FractionalSettingsRegister.
+            get { return Registers.Instance.Register9.OutputChannelType; }
             set
             {
-                ((FractionalSettingsRegister)Registers.Instance.Register9).OutputChannelType = value;
+                Registers.Instance.Register9.OutputChannelType = value;
                 UserInput();
             }
         }
 
         public string OutputType5
         {
-            get { return ((FractionalSettingsRegister)Registers.Instance.Register12).OutputChannelType; }
+            get { return Registers.Instance.Register12.OutputChannelType; }
             set
             {
-                ((FractionalSettingsRegister)Registers.Instance.Register12).OutputChannelType = value;
+                Registers.Instance.Register12.OutputChannelType = value;
                 UserInput();
             }
         }
 
         public string OutputType6
         {
-            get { return ((FractionalSettingsRegister)Registers.Instance.Register15).OutputChannelType; }
+            get { return Registers.Instance.Register15.OutputChannelType; }
             set
             {
-                 ((FractionalSettingsRegister)Registers.Instance.Register15).OutputChannelType = value;
+                 Registers.Instance.Register15.OutputChannelType = value;
                 UserInput();
             }
         }
 
         public string OutputType7
         {
-            get { return ((FractionalSettingsRegister)Registers.Instance.Register18).OutputChannelType; }
+            get { return Registers.Instance.Register18.OutputChannelType; }
             set
             {
-                 ((FractionalSettingsRegister)Registers.Instance.Register18).OutputChannelType = value;
+                 Registers.Instance.Register18.OutputChannelType = value;
                 UserInput();
             }
         }
@@ -932,8 +932,7 @@ namespace CDCM6208.ViewModel
             {
                 // Lock is shown only while connected. Bit 2 of register 21 reading "0" is treated
                 // as locked.
-                bool retValue = (IsUSBConnected && Registers.Instance.Register21.ReadBit(2) == "0");
-                return retValue;
+                return IsUSBConnected && Registers.Instance.Register21.ReadBit(2) == "0";
             }
         }
 
@@ -941,8 +940,7 @@ namespace CDCM6208.ViewModel
         {
             get
             {
-                bool retValue = GlobalValues.Instance.EVMConnected;
-                return retValue;
+                return GlobalValues.Instance.EVMConnected;
             }
         }
 
@@ -1206,9 +1204,7 @@ namespace CDCM6208.ViewModel
             {
                 return true;
             }
-            bool retValue = false;
-            uint returning = ZeusIris.Hera_OpenUsbDevice();
-            retValue = (returning == 0);
+            bool retValue = ZeusIris.Hera_OpenUsbDevice() == 0;
 
             ZeusIris.Hera_CloseUsbDevice();
             return retValue;
@@ -1385,7 +1381,7 @@ namespace CDCM6208.ViewModel
             if (floor != divide)
             {
                 retValue += 8.5;
-                divide -= divide - floor;
+                divide = floor;
             }
 
             // A divide of 1 or less adds nothing here. Above 1, an odd integer divide costs 1.5
@@ -1405,7 +1401,7 @@ namespace CDCM6208.ViewModel
         /// <summary>
         /// Forces the connected state and reads the board without first probing the USB device.
         /// </summary>
-        public void DoSomethingElse()
+        public void ConnectWithoutCheck()
         {
             GlobalValues.Instance.EVMConnected = true;
             OnEVMConnected();
@@ -1486,15 +1482,15 @@ namespace CDCM6208.ViewModel
             ZeusIris.Hera_Read_SPI_DWORD(2, 0x26, ref regValue);
             // The register word is handled as a 16-character binary string, so Substring indexes
             // count from the most significant bit. Index 9 is bit 6.
-            string regHexString = Convert.ToString(regValue, 2).PadLeft(16, '0');
-            string VM = regHexString.Substring(9, 1);
+            string regBinaryString = Convert.ToString(regValue, 2).PadLeft(16, '0');
+            string VM = regBinaryString.Substring(9, 1);
             ZeusIris.Hera_CloseUsbDevice();
 
             // Registers are corrected only when the read bit is "0". Otherwise the read value is
             // left as it is.
             if(VM == "0")
             {
-                Registers.Instance.FixCFG_CAL_VMID(regHexString);
+                Registers.Instance.FixCFG_CAL_VMID(regBinaryString);
             }
         }
 
@@ -1527,14 +1523,14 @@ namespace CDCM6208.ViewModel
 
             // Index 12 of the 16-character string is bit 3. "0" selects Version 1 and "1" selects
             // Version 2. Setting CurrentVersion also refreshes the VCO range text.
-            string regHexString = Convert.ToString(regValue, 2).PadLeft(16, '0');
-            string isVersion1 = regHexString.Substring(12, 1);
-            if (isVersion1 == "0")
+            string regBinaryString = Convert.ToString(regValue, 2).PadLeft(16, '0');
+            string versionBit = regBinaryString.Substring(12, 1);
+            if (versionBit == "0")
             {
                 CurrentVersion = "Version 1";
             }
             else
-                if (isVersion1 == "1")
+                if (versionBit == "1")
                 {
                     CurrentVersion = "Version 2";
                 }
@@ -2128,42 +2124,42 @@ namespace CDCM6208.ViewModel
         private string GetKvco()
         {
             double VCO = Calculator.VCOValue;
-            int input;
+            int kvco;
 
             if (GlobalValues.Instance.IsVersion1)
             {
-                input = 165;
+                kvco = 165;
                 if (VCO <= 2500)
                 {
                     // Frequencies below the lower bound clamp to the base value instead of going
                     // negative.
                     var temp = Math.Max(VCO - 2400, 0);
-                    input += (int)Math.Round(temp / 5);
+                    kvco += (int)Math.Round(temp / 5);
                 }
                 else
                 {
-                    input += 20;
+                    kvco += 20;
                     var temp = Math.Max(VCO - 2500, 0);
-                    input += (int)Math.Round(temp / 2.5);
+                    kvco += (int)Math.Round(temp / 2.5);
                 }
             }
             else
             {
-                input = 225;
+                kvco = 225;
                 if (VCO <= 3000)
                 {
                     var temp = Math.Max(VCO - 2940, 0);
-                    input += (int)Math.Round(temp / 3);
+                    kvco += (int)Math.Round(temp / 3);
                 }
                 else
                 {
-                    input += 20;
+                    kvco += 20;
                     var temp = Math.Max(VCO - 3000, 0);
-                    input += (int)Math.Round(temp / 5.2);
+                    kvco += (int)Math.Round(temp / 5.2);
                 }
             }
 
-            return input + "M";
+            return kvco + "M";
 
         }
 
